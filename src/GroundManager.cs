@@ -15,7 +15,7 @@ public class GroundManager : MonoBehaviour
 
 	void Start() {
 		m_gameObject = m_grounds[Random.Range(0, m_grounds.Length)];
-		this.Invoke("SpawnObject", m_startTime);
+		this.Invoke("SpawnGround", m_startTime);
 	}
 
 	void Update() {
