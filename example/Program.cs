@@ -17,7 +17,7 @@ public static class Program
 		}
 	}
 
-	// Made before any scene, so they are prefabs.
+	// Made before any scene: prefabs.
 	public static void Load()
 	{
 		var hazard = Make("Hazzard");
