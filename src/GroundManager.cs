@@ -7,14 +7,14 @@ public class GroundManager : MonoBehaviour
 
 	[SerializeField]
 	private GameObject[] m_grounds;
-	private GameObject m_gameObject;
+	private GameObject m_nextGround;
 	[SerializeField]
 	private int m_minDistBetween;
 	[SerializeField]
 	private int m_maxDistBetween;
 
 	void Start() {
-		m_gameObject = m_grounds[Random.Range(0, m_grounds.Length)];
+		m_nextGround = m_grounds[Random.Range(0, m_grounds.Length)];
 		this.Invoke("SpawnGround", m_startTime);
 	}
 
@@ -25,10 +25,10 @@ public class GroundManager : MonoBehaviour
 	}
 
 	private void SpawnGround() {
-		GameObject g = Instantiate(m_gameObject, transform.position, transform.rotation);
-		m_gameObject = m_grounds[Random.Range(0, m_grounds.Length)];
+		GameObject g = Instantiate(m_nextGround, transform.position, transform.rotation);
+		m_nextGround = m_grounds[Random.Range(0, m_grounds.Length)];
 		float xPosObjSize = g.GetComponent<BoxCollider2D>().size.x / 2;
-		float xPosNextObjSize = m_gameObject.GetComponent<BoxCollider2D>().size.x / 2;
+		float xPosNextObjSize = m_nextGround.GetComponent<BoxCollider2D>().size.x / 2;
 
 		m_nextSpawnAtXPos = transform.position.x + xPosObjSize + xPosNextObjSize + Random.Range(m_minDistBetween, m_maxDistBetween);
 	}
